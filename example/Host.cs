@@ -1,5 +1,5 @@
-// The start: does the host's part of the engine. It registers the scenes, loads the menu and runs each
-// command read from standard input; points are screen pixels from the bottom left.
+// The start: does the host's part of the engine. It registers the scenes, loads the menu, shows its first
+// frame and runs each command read from standard input; points are screen pixels from the bottom left.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -20,6 +20,7 @@ public static class Host
 		Screen.height = 800;
 		Scenes.Register();
 		Player.Load("menu");
+		Player.Frame();
 	}
 
 	public static void Run(string line)

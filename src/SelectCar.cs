@@ -126,6 +126,14 @@ public class SelectCar : MonoBehaviour {
 
 	void MovementControl(Vector2 position)
 	{		
+		if(Btn_Back.GetScreenRect().Contains(position))
+		{
+			SetToActiveButton(Btn_Back.gameObject,"menu",0);
+		}
+		if(Store.GetScreenRect().Contains(position))
+		{
+			SetToActiveButton(Store.gameObject,"Store",0);
+		}
 	}
 	
 	void SetToActiveButton(GameObject gObject , string loadLevel, int cIndex)
