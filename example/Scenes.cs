@@ -173,7 +173,7 @@ public static class Scenes
 		RotatableGuiItem item = Add<RotatableGuiItem>("RotatableGuiItem");
 		item.texture = Tex("texture");
 		item.transform.localPosition = new Vector3(1100, 650, 0);
-		item.speed = 45;
+		item.speed = 1;
 		Sounds();
 		Add<gameConfigs>("gameConfigs");
 	}

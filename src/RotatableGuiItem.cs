@@ -17,11 +17,6 @@ void Start()
 
 void UpdateSettings()
 {
-	// Angle advances by speed per call and wraps to 0 past 360.
-	angle = angle + speed;
-	
-	if(angle > 360)
-		angle = 0;
 	pos = new Vector2( this.transform.localPosition.x, this.transform.localPosition.y );
 	rect = new Rect( pos.x - size.x * 0.5f, pos.y - size.y * 0.5f, size.x, size.y );
 	pivot = new Vector2( rect.xMin + rect.width * 0.5f, rect.yMin + rect.height * 0.5f );
@@ -29,6 +24,11 @@ void UpdateSettings()
 
 void OnGUI()
 {
+	// Angle advances by speed per GUI call and wraps to 0 past 360.
+	angle = angle + speed;
+	
+	if(angle > 360)
+		angle = 0;
     // Outside the editor settings are computed once in Start, so moving the object at runtime does
     // not move the drawing.
     if ( Application.isEditor )

@@ -129,7 +129,7 @@ public class LevelTests : GameTest
 		Assert.Equal(270, GameObject.Find("RotationController0").transform.eulerAngles.y, 1);
 		Assert.InRange(GameObject.Find("RotationController1").transform.eulerAngles.y, 198, 200.1f);
 		Assert.Equal(0, GameObject.Find("RotationController2").transform.eulerAngles.y);
-		Assert.Equal(181.02f, Drawn("texture").width, 1);
+		Assert.Equal(174.85f, Drawn("texture").width, 1);
 		GameObject.Find("RotationParent").transform.localRotation = Quaternion.identity;
 		GameObject.Find("RotationController1").transform.Rotate(0, 30, 0);
 		Run("wait 0.5");
