@@ -78,7 +78,7 @@ public class SelectCar : MonoBehaviour {
 			{	
 				// A hit while Bikes sits at x 0 always restarts the count at 1, whatever it held
 				// before.
-				if(hit.transform.name == "nxt" && clickCount < 5){
+				if(hit.transform.name == "nxt" && clickCount < totalBikes - 1){
 					clickCount++;
 					if(Bikes.transform.position.x == 0){
 

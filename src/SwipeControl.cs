@@ -242,7 +242,7 @@ public class SwipeControl : MonoBehaviour
 							mouseStartArea = 0;
 						}
 						
-						for(int i=1; i<prevSmoothValue.Length; i++)
+						for(int i=prevSmoothValue.Length-1; i>0; i--)
 							prevSmoothValue[i] = prevSmoothValue[i-1];
 						prevSmoothValue[0] = smoothValue;
 					}
@@ -251,6 +251,10 @@ public class SwipeControl : MonoBehaviour
 				//--- TOUCH INPUT EVALUATION...
 				foreach(Touch touch in Input.touches)
 				{
+					// fingerStartArea tracks the first five fingers only.
+					if(touch.fingerId >= fingerStartArea.Length)
+						continue;
+					
 					pos 		= new Vector3(touch.position.x, Screen.height - touch.position.y , 0);
 					tPos 		= matrix.inverse.MultiplyPoint3x4(pos);
 					
@@ -290,7 +294,7 @@ public class SwipeControl : MonoBehaviour
 							}
 						}
 						
-						for(int i=1; i<prevSmoothValue.Length; i++)
+						for(int i=prevSmoothValue.Length-1; i>0; i--)
 							prevSmoothValue[i] = prevSmoothValue[i-1];
 						prevSmoothValue[0] = smoothValue;
 					}					
