@@ -43,7 +43,7 @@ public class LevelController : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		((AudioSource)transform.GetComponent<AudioSource>()).audio.Play();
+		transform.GetComponent<AudioSource>().audio.Play();
 		// Both counts default to 0 when the keys were never saved.
 		totalUnlocked = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);
 		LevelsPurchased = PlayerPrefs.GetInt(gameEnum.LevelsPurchased);

@@ -23,8 +23,7 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	public void playButtonSound(float playIndex)
 	{
-		int tempPlayIndex = System.Convert.ToInt16(playIndex);
-		switch(tempPlayIndex)
+		switch(System.Convert.ToInt16(playIndex))
 		{
 		case 1:
 			audio.clip = aClip[0];

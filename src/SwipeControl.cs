@@ -78,7 +78,7 @@ public class SwipeControl : MonoBehaviour
 		partFactor		= 1.0f / partWidth;
 		// smoothValue takes currentValue before it is replaced by startValue, so if they differ
 		// the spring carries smoothValue over to startValue.
-		smoothValue		= float.Parse(currentValue.ToString());
+		smoothValue		= currentValue;
 		currentValue 	= startValue;
 		startValue		= currentValue;
 

@@ -59,7 +59,7 @@ public class SwipeGUI : MonoBehaviour
 		//GROUP Started
 		GUI.BeginGroup(ScaleController.scaledRect(mytransform.position.x,0,1280,800));
 		// Locked levels are drawn and handled with the GUI disabled, so their button cannot fire.
-		GUI.enabled = !IslevelUnLock()?true:false;
+		GUI.enabled = !IslevelUnLock();
 		Rect activeRect = new Rect(150f,125f,300f,340f);
 		GUI.DrawTexture(ScaleController.scaledRect(activeRect),SwipeManager.SharedInstance.levels[index]);
 		if (GUI.Button(ScaleController.scaledRect(activeRect),string.Empty,GUIStyle.none) && isDirectTouch)

@@ -71,7 +71,7 @@ public class changetexture : MonoBehaviour
 		// Only touches inside the gearset react; each touch starts its own swipe from Began.
 		for (int i = 0; i < Input.touchCount; ++i) {
 		
-		if(gearset.HitTest(Input.GetTouch(i).position) == true){
+		if(gearset.HitTest(Input.GetTouch(i).position)){
 		
 		if(Input.GetTouch(i).phase == TouchPhase.Began)
 		{
