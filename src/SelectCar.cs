@@ -19,7 +19,7 @@ public class SelectCar : MonoBehaviour {
 	int currentIndex;
 	string loadLevelName;	
 	
-	Vector3 _lvlcomtxtpos = new Vector3(0.01f,0.01f,1.0f);
+	Vector3 _BackPos = new Vector3(0.01f,0.01f,1.0f);
 	Vector3 startBtnpos = new Vector3 (0.78f,0.06f,1.0f);
 	Vector3 _StorePos = new Vector3(0.79f,0.01f,1.0f);
     public GUIStyle prev, next;
@@ -61,7 +61,7 @@ public class SelectCar : MonoBehaviour {
 		//Animation STARTED
 		
 		iTween.MoveTo(Store.gameObject, 	iTween.Hash("x", _StorePos.x, "y", _StorePos.y,"time", 0.7, "delay", 0.7,"volume", 1.0, "easetype", "easeOutElastic"));
-		iTween.MoveTo(Btn_Back.gameObject, iTween.Hash("x", _lvlcomtxtpos.x, "time",0.7, "delay",0.7,"volume", 1.0, "easetype", "easeOutElastic"));
+		iTween.MoveTo(Btn_Back.gameObject, iTween.Hash("x", _BackPos.x, "time",0.7, "delay",0.7,"volume", 1.0, "easetype", "easeOutElastic"));
 		iTween.FadeTo(Title_Upgrade.gameObject,   iTween.Hash("alpha",1 ,"time",0.3 ,"delay" ,0.2 ,"easetype", "easeOutQuint"));		
 		iTween.ScaleTo(Title_Upgrade.gameObject,  iTween.Hash("x",0,"y",0,"time",0.2 ,"delay" ,0.2 ,"volume", 2.0, "easetype", "easeOutQuint" ));
 		

@@ -59,7 +59,7 @@ public class SwipeGUI : MonoBehaviour
 		//GROUP Started
 		GUI.BeginGroup(ScaleController.scaledRect(mytransform.position.x,0,1280,800));
 		// Locked levels are drawn and handled with the GUI disabled, so their button cannot fire.
-		GUI.enabled = !IslevelUnLock();
+		GUI.enabled = !IsLevelLocked();
 		Rect activeRect = new Rect(150f,125f,300f,340f);
 		GUI.DrawTexture(ScaleController.scaledRect(activeRect),SwipeManager.SharedInstance.levels[index]);
 		if (GUI.Button(ScaleController.scaledRect(activeRect),string.Empty,GUIStyle.none) && isDirectTouch)
@@ -74,7 +74,7 @@ public class SwipeGUI : MonoBehaviour
 				}
 			}
 		}
-		if(IslevelUnLock())
+		if(IsLevelLocked())
 			GUI.DrawTexture(ScaleController.scaledRect(	activeRect),SwipeManager.SharedInstance.TEX_LOCK);
 		if(index == SwipeManager.SharedInstance.selectedIndex)
 		{
@@ -88,7 +88,7 @@ public class SwipeGUI : MonoBehaviour
 	
 	}
 	
-	bool IslevelUnLock()
+	bool IsLevelLocked()
 	{
 		
 		if(LevelController.SharedInstance.LevelsPurchased == 1)
